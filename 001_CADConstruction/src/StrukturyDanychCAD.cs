@@ -328,6 +328,10 @@ namespace CADConstruction
         }
         public void SavePanels(BinaryWriter writer)
         {
+            // ins comes first, as LoadPanels reads it.
+            writer.Write(ins.X);
+            writer.Write(ins.Y);
+            writer.Write(ins.Z);
             writer.Write(Panels.Count);
             foreach (ScimitarCADPanel pc in Panels)
             {

@@ -204,9 +204,10 @@ namespace GGraphics
 
         /// <summary>
         /// Relies on a, b, c already being set, by the vector constructor or CalcVector. Compares
-        /// the line parameter along each axis; an axis with zero component contributes 0, so a node
-        /// off a bar lying along that axis can still match. The sign of the parameter is never
-        /// checked, so points beyond the ends pass; use IsNodeInsideBar for the range.
+        /// the line parameter along each axis; along an axis with zero component the node must
+        /// share the start's coordinate, and the axis takes another axis's parameter. The sign of
+        /// the parameter is never checked, so points beyond the ends pass; use IsNodeInsideBar for
+        /// the range.
         /// </summary>
         public bool IsNodeOnBar(SNode nod)
         {
@@ -214,6 +215,10 @@ namespace GGraphics
             if (a != 0) sx = (BarStartNode.X - nod.X) / a;
             if (b != 0) sy = (BarStartNode.Y - nod.Y) / b;
             if (c != 0) sz = (BarStartNode.Z - nod.Z) / c;
+            double s = a != 0 ? sx : b != 0 ? sy : sz;
+            if (a == 0) { if (Math.Abs(BarStartNode.X - nod.X) >= tol) return false; sx = s; }
+            if (b == 0) { if (Math.Abs(BarStartNode.Y - nod.Y) >= tol) return false; sy = s; }
+            if (c == 0) { if (Math.Abs(BarStartNode.Z - nod.Z) >= tol) return false; sz = s; }
             if (Math.Abs(sx - sy) < tol && Math.Abs(sy - sz) < tol)
                 return true;
             else
