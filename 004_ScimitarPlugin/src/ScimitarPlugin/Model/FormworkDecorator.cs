@@ -1,5 +1,5 @@
 using BIMVision;
-using BIMVision.ApiWrapper;
+using static BIMVision.ApiWrapper;
 using GGraphics;
 using System;
 using System.Collections.Generic;

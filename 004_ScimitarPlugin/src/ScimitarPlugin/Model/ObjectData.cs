@@ -1,4 +1,4 @@
-using BIMVision.ApiWrapper;
+using static BIMVision.ApiWrapper;
 using ScimitarPlugin;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

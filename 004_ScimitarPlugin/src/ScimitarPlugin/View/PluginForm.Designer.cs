@@ -12,6 +12,7 @@ namespace ScimitarPlugin.View
     private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
     private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
     private System.Windows.Forms.Button buttonSend;
+    private System.Windows.Forms.Button buttonStartServer;
     private System.Windows.Forms.TabControl tabControl1;
     private System.Windows.Forms.TabPage tabPage1;
     private System.Windows.Forms.GroupBox groupBoxObjects;
@@ -67,6 +68,7 @@ namespace ScimitarPlugin.View
       this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.deleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.buttonSend = new System.Windows.Forms.Button();
+      this.buttonStartServer = new System.Windows.Forms.Button();
       this.groupBoxOptions.SuspendLayout();
       this.tabControl1.SuspendLayout();
       this.tabPage1.SuspendLayout();
@@ -333,11 +335,22 @@ namespace ScimitarPlugin.View
       this.buttonSend.UseVisualStyleBackColor = true;
       this.buttonSend.Click += new System.EventHandler(this.button1_Click);
       // 
+      // buttonStartServer
+      // 
+      this.buttonStartServer.Location = new System.Drawing.Point(3, 476);
+      this.buttonStartServer.Name = "buttonStartServer";
+      this.buttonStartServer.Size = new System.Drawing.Size(329, 31);
+      this.buttonStartServer.TabIndex = 6;
+      this.buttonStartServer.Text = "Start server";
+      this.buttonStartServer.UseVisualStyleBackColor = true;
+      this.buttonStartServer.Click += new System.EventHandler(this.buttonStartSerwer_Click);
+      // 
       // PluginForm
       // 
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-      this.ClientSize = new System.Drawing.Size(339, 481);
+      this.ClientSize = new System.Drawing.Size(339, 518);
+      this.Controls.Add(this.buttonStartServer);
       this.Controls.Add(this.buttonSend);
       this.Controls.Add(this.groupBoxPath);
       this.Controls.Add(this.groupBoxOptions);

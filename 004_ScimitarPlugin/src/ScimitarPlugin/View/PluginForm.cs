@@ -26,6 +26,7 @@ namespace ScimitarPlugin.View
       this.buttonSetFileName.Text = Controller.api.GetText("btn_Set_path");
       this.buttonSave.Text = Controller.api.GetText("btn_Export");
       buttonSend.Text = Controller.api.GetText("btn_Send");
+      buttonStartServer.Text = Controller.api.GetText("btn_StartServer");
       this.tabPage1.Text = Controller.api.GetText("tab_Selection");
       this.tabPage3.Text = Controller.api.GetText("tab_Advanced");
       this.groupBoxOptions.Text = Controller.api.GetText("grp_Options");
@@ -46,7 +47,7 @@ namespace ScimitarPlugin.View
       this.Text = Controller.api.GetText("btn_Create");
 
     }
-    private void GetSettings()
+    private bool GetSettings()
     {
       Model.Options.bAuto = radioButtonAuto.Checked;
       // If none of these is checked, element keeps whatever value it held before.
@@ -74,7 +75,7 @@ namespace ScimitarPlugin.View
         if (!IsValidFilename(file))
         {
           MessageBox.Show(Controller.api.GetText("sInvalidPath"), Controller.sProgramName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-          return;
+          return false;
         }
         if (File.Exists(file))
         {
@@ -93,12 +94,12 @@ namespace ScimitarPlugin.View
               }
               else
               {
-                return;
+                return false;
               }
             }
             else if (decyzja == DialogResult.Cancel)
             {
-              return;
+              return false;
             }
 
           }
@@ -125,7 +126,7 @@ namespace ScimitarPlugin.View
         if (!isParsed)
         {
           MessageBox.Show(Controller.api.GetText("sInvalidPath"), Controller.sProgramName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-          return;
+          return false;
         }
         // FileInfo rejects malformed paths. The path must also be rooted, so relative names fail.
         FileInfo fi = null;
@@ -144,19 +145,18 @@ namespace ScimitarPlugin.View
         if (!isParsed)
         {
           MessageBox.Show(Controller.api.GetText("sInvalidPath"), Controller.sProgramName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-          return;
+          return false;
         }
       }
-
-
+      return true;
     }
     private void buttonConvert_Click(object sender, EventArgs e)
     {
       // Must be set before GetSettings, which reads it to decide whether the output path is
       // validated.
       controller.isSendCommand = false;
-      GetSettings();
-      controller.Start();
+      if (GetSettings())
+        controller.Start();
     }
 
     private void buttonSetFileName_Click(object sender, EventArgs e)
@@ -195,8 +195,8 @@ namespace ScimitarPlugin.View
     {
       // Must be set before GetSettings so the save-path checks are skipped.
       controller.isSendCommand = true;
-      GetSettings();
-      controller.Start();
+      if (GetSettings())
+        controller.Start();
     }
     private void buttonStartSerwer_Click(object sender, EventArgs e)
     {
