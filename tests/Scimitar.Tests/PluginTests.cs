@@ -20,19 +20,6 @@ public class PluginTests
 
     static Vertex V(double x, double y, double z) { return new Vertex { x = x, y = y, z = z }; }
 
-    static Edge E(Vertex a, Vertex b) { return new Edge { v1 = a, v2 = b }; }
-
-    /// <summary>The twelve edges of a box.</summary>
-    static Edge[] Box(double x0, double y0, double z0, double x1, double y1, double z1)
-    {
-        List<Edge> edges = new List<Edge>();
-        foreach (double z in new[] { z0, z1 })
-            edges.AddRange(new[] { E(V(x0, y0, z), V(x1, y0, z)), E(V(x1, y0, z), V(x1, y1, z)), E(V(x1, y1, z), V(x0, y1, z)), E(V(x0, y1, z), V(x0, y0, z)) });
-        foreach (Vertex v in new[] { V(x0, y0, z0), V(x1, y0, z0), V(x1, y1, z0), V(x0, y1, z0) })
-            edges.Add(E(v, V(v.x, v.y, z1)));
-        return edges.ToArray();
-    }
-
     static string Log()
     {
         string file = pluginFolder + "\\log.txt";
@@ -129,6 +116,7 @@ public class PluginTests
         Assert.Contains("Plugin loaded", text);
         Assert.Contains("System.InvalidOperationException", text);
         Assert.Contains("Message : no outline", text);
+        Directory.Delete(folder, true);
     }
 
     [Fact]
