@@ -5,13 +5,22 @@ using ScimitarInterfaces;
 
 namespace ScimitarServer
 {
-    static class Program
+    public static class Program
     {
+        /// <summary>
+        /// The relay at its address on this machine, over TCP without security; not yet open.
+        /// </summary>
+        public static ServiceHost CreateHost()
+        {
+            ServiceHost host = new ServiceHost(typeof(ScimitarService));
+            host.AddServiceEndpoint(typeof(IScimitarService), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
+            return host;
+        }
+
         static void Main()
         {
-            using (ServiceHost host = new ServiceHost(typeof(ScimitarService)))
+            using (ServiceHost host = CreateHost())
             {
-                host.AddServiceEndpoint(typeof(IScimitarService), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
                 host.Open();
                 Console.WriteLine("ScimitarServer listens at " + ScimitarAddress.Address);
                 // Runs until the process is stopped, whether or not a console is there to read from.

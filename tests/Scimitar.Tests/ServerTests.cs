@@ -13,9 +13,8 @@ public class ServerTests
     [Fact]
     public void ASessionSubscribesAndUnsubscribesOnce()
     {
-        using (ServiceHost host = new ServiceHost(typeof(ScimitarService)))
+        using (ServiceHost host = Program.CreateHost())
         {
-            host.AddServiceEndpoint(typeof(IScimitarService), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
             host.Open();
             DuplexChannelFactory<IScimitarService> factory = new DuplexChannelFactory<IScimitarService>(new InstanceContext(new Subscriber()), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
             IScimitarService client = factory.CreateChannel();
