@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.ServiceModel;
 using ScimitarInterfaces;
 using ScimitarServer;
@@ -7,7 +8,19 @@ public class ServerTests
 {
     class Subscriber : IScimitarCallback
     {
-        public void OnNewMessage(string user, ScimitarCadData msg) { }
+        public readonly BlockingCollection<string> users = new BlockingCollection<string>();
+        public void OnNewMessage(string user, ScimitarCadData msg) { users.Add(user); }
+    }
+
+    static IScimitarService Connect(Subscriber subscriber)
+    {
+        return new DuplexChannelFactory<IScimitarService>(new InstanceContext(subscriber), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address).CreateChannel();
+    }
+
+    // Mono's duplex session channel hangs in Close, so clients are torn down.
+    static void Abort(IScimitarService client)
+    {
+        ((IClientChannel)client).Abort();
     }
 
     [Fact]
@@ -16,15 +29,41 @@ public class ServerTests
         using (ServiceHost host = Program.CreateHost())
         {
             host.Open();
-            DuplexChannelFactory<IScimitarService> factory = new DuplexChannelFactory<IScimitarService>(new InstanceContext(new Subscriber()), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
-            IScimitarService client = factory.CreateChannel();
+            IScimitarService client = Connect(new Subscriber());
             Assert.True(client.Subscribe());
             Assert.False(client.Subscribe());
             Assert.True(client.Unsubscribe());
             Assert.False(client.Unsubscribe());
-            // Mono's duplex session channel hangs in Close, so the client is torn down.
-            ((IClientChannel)client).Abort();
-            factory.Abort();
+            Abort(client);
+        }
+    }
+
+    [Fact]
+    public void AMessageReachesEverySubscriberAndAGoneOneIsDropped()
+    {
+        using (ServiceHost host = Program.CreateHost())
+        {
+            host.Open();
+            Subscriber first = new Subscriber(), second = new Subscriber();
+            IScimitarService firstClient = Connect(first), secondClient = Connect(second), sender = Connect(new Subscriber());
+            Assert.True(firstClient.Subscribe());
+            Assert.True(secondClient.Subscribe());
+
+            sender.SendMessage("tester", null);
+            Assert.True(first.users.TryTake(out string user, 10000));
+            Assert.Equal("tester", user);
+            Assert.True(second.users.TryTake(out user, 10000));
+            Assert.Equal("tester", user);
+
+            Abort(firstClient);
+            sender.SendMessage("again", null);
+            Assert.True(second.users.TryTake(out user, 10000));
+            Assert.Equal("again", user);
+            Assert.Empty(first.users);
+
+            Assert.True(secondClient.Unsubscribe());
+            Abort(secondClient);
+            Abort(sender);
         }
     }
 }
