@@ -36,7 +36,7 @@ namespace ScimitarServer
         }
 
         /// <summary>
-        /// A subscriber whose channel has failed is dropped.
+        /// A subscriber whose channel fails the call, faulted, closed or gone, is dropped.
         /// </summary>
         public void SendMessage(string user, ScimitarCadData msg)
         {
@@ -47,8 +47,6 @@ namespace ScimitarServer
             {
                 try
                 {
-                    if (((ICommunicationObject)target.Value).State != CommunicationState.Opened)
-                        throw new CommunicationException("The subscriber's channel is " + ((ICommunicationObject)target.Value).State);
                     target.Value.OnNewMessage(user, msg);
                 }
                 catch (System.Exception)
