@@ -8,12 +8,12 @@ namespace ScimitarServer
     public static class Program
     {
         /// <summary>
-        /// The relay at its address on this machine, over TCP without security; not yet open.
+        /// The relay at its address on this machine; not yet open.
         /// </summary>
         public static ServiceHost CreateHost()
         {
             ServiceHost host = new ServiceHost(typeof(ScimitarService));
-            host.AddServiceEndpoint(typeof(IScimitarService), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address);
+            host.AddServiceEndpoint(typeof(IScimitarService), ScimitarAddress.CreateBinding(), ScimitarAddress.Address);
             return host;
         }
 

@@ -14,7 +14,7 @@ public class ServerTests
 
     static IScimitarService Connect(Subscriber subscriber)
     {
-        return new DuplexChannelFactory<IScimitarService>(new InstanceContext(subscriber), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address).CreateChannel();
+        return new DuplexChannelFactory<IScimitarService>(new InstanceContext(subscriber), ScimitarAddress.CreateBinding(), ScimitarAddress.Address).CreateChannel();
     }
 
     // Mono's duplex session channel hangs in Close, so clients are torn down.

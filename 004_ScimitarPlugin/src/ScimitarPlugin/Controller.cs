@@ -119,7 +119,7 @@ namespace ScimitarPlugin
         /// </summary>
         void Send(List<ObjectData> objects)
         {
-            using (DuplexChannelFactory<IScimitarService> factory = new DuplexChannelFactory<IScimitarService>(new InstanceContext(this), new NetTcpBinding(SecurityMode.None), ScimitarAddress.Address))
+            using (DuplexChannelFactory<IScimitarService> factory = new DuplexChannelFactory<IScimitarService>(new InstanceContext(this), ScimitarAddress.CreateBinding(), ScimitarAddress.Address))
             {
                 IScimitarService service = factory.CreateChannel();
                 ((IClientChannel)service).Open();
