@@ -202,20 +202,21 @@ namespace AnalysisData
             if (c == 0.0)
                 return -1.0;
             else
-                return Js() / c;
+                return Js() / Math.Min(c, f);
         }
 
         /// <summary>
-        /// Torsion constant Bd*c^3*f, with Bd picked by the aspect ratio f/c from a step table; c
-        /// is taken as the shorter side. Example: c=0.3, f=0.5 gives a=1.67, Bd=0.229, Js about
-        /// 0.00309.
+        /// Torsion constant Bd*s^3*l, with s the shorter and l the longer of c and f, and Bd picked
+        /// by the aspect ratio l/s from a step table. Example: c=0.3, f=0.5 (or c=0.5, f=0.3) gives
+        /// a=1.67, Bd=0.229, Js about 0.00309.
         /// </summary>
         double Js() //for rectangles
         {
             if (c == 0.0)
                 return -1.0;
             double Bd;
-            double a=f/c;
+            double s = Math.Min(c, f), l = Math.Max(c, f);
+            double a=l/s;
             if (a<=1.0)
                 Bd=0.140;
             else if(a<=1.25)
@@ -236,7 +237,7 @@ namespace AnalysisData
                 Bd = 0.313;
             else
                 Bd = 0.333;
-            double Js=Bd * (c*c*c * f);
+            double Js=Bd * (s*s*s * l);
             return Js;
         }
     }

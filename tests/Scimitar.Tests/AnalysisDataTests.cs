@@ -22,6 +22,8 @@ public class AnalysisDataTests
     public void TorsionModulusFollowsTheAspectRatioSteps(double c, double f, double bd)
     {
         Assert.Equal(bd * c * c * c * f / c, new CProstokat { B = c, H = f }.Wt(), 10);
+        // A wide rectangle is the same section turned on its side.
+        Assert.Equal(bd * c * c * c * f / c, new CProstokat { B = f, H = c }.Wt(), 10);
     }
 
     [Fact]
