@@ -54,10 +54,13 @@ namespace GGraphics
         /// <param name="Color"></param>
         public GeoLine(Point3D p1, Point3D p2, int Color)
         {
-            // Only the 3D end points are set here; p1 and p2 stay at (0,0), unlike the
-            // two-argument 3D constructor, which copies X and Y into them.
+            // As in the two-argument 3D constructor, the 2D end points take X and Y.
             WP = p1;
             WK = p2;
+            this.p1.X = p1.X;
+            this.p1.Y = p1.Y;
+            this.p2.X = p2.X;
+            this.p2.Y = p2.Y;
             this.Color = Color;
         }
 

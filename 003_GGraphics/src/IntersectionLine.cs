@@ -112,7 +112,7 @@ namespace GGraphics
 							else nodeOnBar2.X = Bar2.CalcX2p(nod.X);
 							break;
 						}
-						if (!this.CalcFlatConstIntersection(ref nod, Bar1.ay, Bar1.by, Bar2.BarStartNode.Z)) { return false; }
+						if (!this.CalcFlatConstIntersection(ref nod, Bar1.ax, Bar1.bx, Bar2.BarStartNode.Z)) { return false; }
 					}
 					else
 					{
@@ -143,7 +143,7 @@ namespace GGraphics
 						nodeOnBar1.Y = nodeOnBar2.Y;
 						nodeOnBar1.Z = nodeOnBar2.Z;
 						nodeOnBar1.X = Bar1.CalcX2(nodeOnBar1.Z);
-						nodeOnBar2.X = Bar1.CalcX2(nodeOnBar2.Z);
+						nodeOnBar2.X = Bar2.CalcX2(nodeOnBar2.Z);
 					}
 					if (Bar1.stalaZ)
 					{
@@ -237,17 +237,21 @@ namespace GGraphics
 							nodeOnBar1.Z = Bar1.BarStartNode.X * Bar2.ay + Bar2.by;
 							nodeOnBar2.X = nodeOnBar1.X;
 							nodeOnBar2.Z = nodeOnBar1.Z;
+							if (Bar1.stalaY) nodeOnBar1.Y = Bar1.BarStartNode.Y;
+							else nodeOnBar1.Y = Bar1.CalcY2(nodeOnBar1.Z);
+							if (Bar2.stalaY) nodeOnBar2.Y = Bar2.BarStartNode.Y;
+							else nodeOnBar2.Y = Bar2.CalcY(nodeOnBar2.X);
 						}
 						else
 						{
 							nodeOnBar2.X = Bar2.BarStartNode.X;
-							nodeOnBar2.Z = Bar2.BarStartNode.X * Bar1.ax + Bar1.bx;
+							nodeOnBar2.Z = Bar2.BarStartNode.X * Bar1.ay + Bar1.by;
 							nodeOnBar1.X = nodeOnBar2.X;
 							nodeOnBar1.Z = nodeOnBar2.Z;
 							if (Bar1.stalaY) nodeOnBar1.Y = Bar1.BarStartNode.Y;
-							else nodeOnBar1.Y = Bar1.ax * nodeOnBar1.Y + Bar1.bx;
+							else nodeOnBar1.Y = Bar1.CalcY(nodeOnBar1.X);
 							if (Bar2.stalaY) nodeOnBar2.Y = Bar2.BarStartNode.Y;
-							else nodeOnBar2.Y = Bar2.ax * nodeOnBar2.Y + Bar2.bx;
+							else nodeOnBar2.Y = Bar2.CalcY2(nodeOnBar2.Z);
 						}
 					}
 					else

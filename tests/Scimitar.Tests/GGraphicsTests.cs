@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using GGraphics;
 using Xunit;
 
@@ -51,6 +52,55 @@ public class GGraphicsTests
         GBar alongX = Bar(0, 4, 1, 6, 4, 1);
         Assert.True(alongX.IsNodeOnBar(new SNode { X = 3, Y = 4, Z = 1 }));
         Assert.False(alongX.IsNodeOnBar(new SNode { X = 3, Y = 5, Z = 1 }));
+    }
+
+    /// <summary>
+    /// Two bars seen along an axis, set up as IntersectionLine's constructor does; the constructor
+    /// itself takes Point3D, which needs PresentationCore.
+    /// </summary>
+    static IntersectionLine Crossing(direction dir, GBar bar1, GBar bar2)
+    {
+        IntersectionLine line = (IntersectionLine)FormatterServices.GetUninitializedObject(typeof(IntersectionLine));
+        line.Bar1 = bar1;
+        line.Bar2 = bar2;
+        line.dir = dir;
+        line.nodeOnBar1 = new SNode();
+        line.nodeOnBar2 = new SNode();
+        Assert.True(line.CalcIntersection());
+        return line;
+    }
+
+    static void At(SNode node, double x, double y, double z)
+    {
+        Assert.Equal(new[] { x, y, z }, new[] { node.X, node.Y, node.Z }, new RoundedComparer());
+    }
+
+    class RoundedComparer : System.Collections.Generic.IEqualityComparer<double>
+    {
+        public bool Equals(double a, double b) { return System.Math.Abs(a - b) < 1e-9; }
+        public int GetHashCode(double a) { return 0; }
+    }
+
+    [Fact]
+    public void CrossingOfASlopedBarWithABarConstantInOneCoordinateGivesAPointOnEachBar()
+    {
+        GBar sloped = Bar(0, 0, 0, 1, 2, 4);
+        // Along X, the second bar constant in Z (and X).
+        IntersectionLine l = Crossing(direction.X, sloped, Bar(5, 0, 1, 5, 4, 1));
+        At(l.nodeOnBar1, 0.25, 0.5, 1);
+        At(l.nodeOnBar2, 5, 0.5, 1);
+        // Along X, the second bar constant in Y.
+        l = Crossing(direction.X, sloped, Bar(2, 3, 0, 4, 3, 2));
+        At(l.nodeOnBar1, 1.5, 3, 6);
+        At(l.nodeOnBar2, 8, 3, 6);
+        // Along Y, one bar constant in X, either way round.
+        GBar constantX = Bar(2, 0, 0, 2, 3, 5);
+        l = Crossing(direction.Y, sloped, constantX);
+        At(l.nodeOnBar1, 2, 4, 8);
+        At(l.nodeOnBar2, 2, 4.8, 8);
+        l = Crossing(direction.Y, constantX, sloped);
+        At(l.nodeOnBar1, 2, 4.8, 8);
+        At(l.nodeOnBar2, 2, 4, 8);
     }
 
     [Fact]
