@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BIMVision;
 using ScimitarPlugin;
 using ScimitarPlugin.Model;
+using ScimitarPlugin.View;
 using Xunit;
 
 /// <summary>
@@ -103,6 +104,35 @@ public class PluginTests
         closer.Join();
         Assert.False(File.Exists(Path.Combine(Controller.exportFilePath, "scimitar-test-nothing.scimitar")));
         Assert.DoesNotContain("Export", Log().Substring(before.Length));
+    }
+
+    [Fact]
+    public void ExportFromTheWindowStopsAtARefusedPath()
+    {
+        LoadPlugin(model.Replace(@"""selected"": true", @"""selected"": false"));
+        Viewer.ClickButton(0);
+        PluginForm form = Application.OpenForms.OfType<PluginForm>().Single();
+        form.Controls.Find("textBoxPath", true)[0].Text = "relative.scimitar";
+        // Closes each message box that opens until the click returns: the refused path's, and the
+        // empty selection's if the export went on anyway.
+        HashSet<Form> boxes = new HashSet<Form>();
+        bool clicked = false;
+        Thread closer = new Thread(() =>
+        {
+            while (!Volatile.Read(ref clicked))
+            {
+                Thread.Sleep(100);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is PluginForm) && !boxes.Contains(f));
+                if (box != null && boxes.Add(box))
+                    box.BeginInvoke(new Action(box.Close));
+            }
+        });
+        closer.Start();
+        ((Button)form.Controls.Find("buttonSave", true)[0]).PerformClick();
+        Volatile.Write(ref clicked, true);
+        closer.Join();
+        form.Hide();
+        Assert.Single(boxes);
     }
 
     [Fact]

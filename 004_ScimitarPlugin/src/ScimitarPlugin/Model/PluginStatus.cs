@@ -40,8 +40,10 @@ namespace ScimitarPlugin.Model {
         {
             try
             {
-                // Get matching process by matching window
-                var proc = Process.GetProcesses().Single(p => p.Id != 0 && p.Handle == hwnd);
+                // Get matching process by the process that owns the window
+                uint processId;
+                GetWindowThreadProcessId(hwnd, out processId);
+                var proc = Process.GetProcesses().Single(p => p.Id != 0 && p.Id == processId);
                 return proc.GetCommandLine();
             }
             catch (Exception)
@@ -112,11 +114,12 @@ namespace ScimitarPlugin.Model {
             using (var searcher = new ManagementObjectSearcher("SELECT CommandLine FROM Win32_Process WHERE ProcessId = " + process.Id)) {
                 // By definition, the query returns at most 1 match, because the process 
                 // is looked up by ID (which is unique by definition).
-                var matchEnum = searcher.Get().GetEnumerator();
-
-                if (matchEnum.MoveNext()) {// Move to the 1st item.
-                    // CommandLine can be null if WMI cannot read it, and null is then returned.
-                    cmdLine = matchEnum.Current["CommandLine"]?.ToString();
+                using (var matches = searcher.Get())
+                using (var matchEnum = matches.GetEnumerator()) {
+                    if (matchEnum.MoveNext()) {// Move to the 1st item.
+                        // CommandLine can be null if WMI cannot read it, and null is then returned.
+                        cmdLine = matchEnum.Current["CommandLine"]?.ToString();
+                    }
                 }
             }
             if (cmdLine == null) {
