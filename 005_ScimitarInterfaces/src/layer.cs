@@ -47,10 +47,7 @@ namespace ScimitarInterfaces
         public double As, Asr;
         [DataMember]
         public int L, WL, WP, H, B, B1, BK, L1, LK, C, CD, CG, D1, N1, S1, S2;
-        /// <summary>
-        /// D3 has no [DataMember], so with DataContractSerializer it is never sent and arrives as 0
-        /// on the receiving side.
-        /// </summary>
+        [DataMember]
         public int D3;
         [DataMember]
         public int N3, S3, ST1, ST2, ST3;
