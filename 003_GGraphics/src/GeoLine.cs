@@ -52,15 +52,8 @@ namespace GGraphics
         /// <param name="p1"></param>
         /// <param name="p2"></param>
         /// <param name="Color"></param>
-        public GeoLine(Point3D p1, Point3D p2, int Color)
+        public GeoLine(Point3D p1, Point3D p2, int Color) : this(p1, p2)
         {
-            // As in the two-argument 3D constructor, the 2D end points take X and Y.
-            WP = p1;
-            WK = p2;
-            this.p1.X = p1.X;
-            this.p1.Y = p1.Y;
-            this.p2.X = p2.X;
-            this.p2.Y = p2.Y;
             this.Color = Color;
         }
 

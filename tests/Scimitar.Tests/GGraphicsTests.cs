@@ -72,13 +72,9 @@ public class GGraphicsTests
 
     static void At(SNode node, double x, double y, double z)
     {
-        Assert.Equal(new[] { x, y, z }, new[] { node.X, node.Y, node.Z }, new RoundedComparer());
-    }
-
-    class RoundedComparer : System.Collections.Generic.IEqualityComparer<double>
-    {
-        public bool Equals(double a, double b) { return System.Math.Abs(a - b) < 1e-9; }
-        public int GetHashCode(double a) { return 0; }
+        Assert.Equal(x, node.X, 1e-9);
+        Assert.Equal(y, node.Y, 1e-9);
+        Assert.Equal(z, node.Z, 1e-9);
     }
 
     [Fact]
