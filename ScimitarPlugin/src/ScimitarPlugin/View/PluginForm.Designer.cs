@@ -14,21 +14,21 @@ namespace ScimitarPlugin.View
     private System.Windows.Forms.Button buttonSend;
     private System.Windows.Forms.Button buttonStartServer;
     private System.Windows.Forms.TabControl tabControl1;
-    private System.Windows.Forms.TabPage tabPage1;
+    private System.Windows.Forms.TabPage tabPageSelection;
     private System.Windows.Forms.GroupBox groupBoxObjects;
     private System.Windows.Forms.RadioButton radioButtonColumn;
     private System.Windows.Forms.RadioButton radioButtonBeam;
     private System.Windows.Forms.RadioButton radioButtonWall;
     private System.Windows.Forms.RadioButton radioButtonSlab;
     private System.Windows.Forms.RadioButton radioButtonAuto;
-    private System.Windows.Forms.TabPage tabPage3;
+    private System.Windows.Forms.TabPage tabPageAdvanced;
     private System.Windows.Forms.GroupBox groupBoxTranslate;
     private System.Windows.Forms.RadioButton radioButtonRotateAngle;
     private System.Windows.Forms.TextBox textBoxAlfa;
     private System.Windows.Forms.RadioButton radioButtonAutoRotate;
     private System.Windows.Forms.RadioButton radioButtonNoRotate;
     private System.Windows.Forms.RadioButton radioButtonFoot;
-    private System.Windows.Forms.Label label1;
+    private System.Windows.Forms.Label labelDegrees;
 
     protected override void Dispose(bool disposing)
     {
@@ -46,7 +46,7 @@ namespace ScimitarPlugin.View
       this.buttonSave = new System.Windows.Forms.Button();
       this.groupBoxOptions = new System.Windows.Forms.GroupBox();
       this.tabControl1 = new System.Windows.Forms.TabControl();
-      this.tabPage1 = new System.Windows.Forms.TabPage();
+      this.tabPageSelection = new System.Windows.Forms.TabPage();
       this.groupBoxObjects = new System.Windows.Forms.GroupBox();
       this.radioButtonFoot = new System.Windows.Forms.RadioButton();
       this.radioButtonColumn = new System.Windows.Forms.RadioButton();
@@ -54,9 +54,9 @@ namespace ScimitarPlugin.View
       this.radioButtonWall = new System.Windows.Forms.RadioButton();
       this.radioButtonSlab = new System.Windows.Forms.RadioButton();
       this.radioButtonAuto = new System.Windows.Forms.RadioButton();
-      this.tabPage3 = new System.Windows.Forms.TabPage();
+      this.tabPageAdvanced = new System.Windows.Forms.TabPage();
       this.groupBoxTranslate = new System.Windows.Forms.GroupBox();
-      this.label1 = new System.Windows.Forms.Label();
+      this.labelDegrees = new System.Windows.Forms.Label();
       this.radioButtonRotateAngle = new System.Windows.Forms.RadioButton();
       this.textBoxAlfa = new System.Windows.Forms.TextBox();
       this.radioButtonAutoRotate = new System.Windows.Forms.RadioButton();
@@ -71,9 +71,9 @@ namespace ScimitarPlugin.View
       this.buttonStartServer = new System.Windows.Forms.Button();
       this.groupBoxOptions.SuspendLayout();
       this.tabControl1.SuspendLayout();
-      this.tabPage1.SuspendLayout();
+      this.tabPageSelection.SuspendLayout();
       this.groupBoxObjects.SuspendLayout();
-      this.tabPage3.SuspendLayout();
+      this.tabPageAdvanced.SuspendLayout();
       this.groupBoxTranslate.SuspendLayout();
       this.groupBoxPath.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
@@ -88,7 +88,7 @@ namespace ScimitarPlugin.View
       this.buttonSave.TabIndex = 0;
       this.buttonSave.Text = "Zapisz";
       this.buttonSave.UseVisualStyleBackColor = true;
-      this.buttonSave.Click += new System.EventHandler(this.buttonConvert_Click);
+      this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
       // 
       // groupBoxOptions
       // 
@@ -102,24 +102,24 @@ namespace ScimitarPlugin.View
       // 
       // tabControl1
       // 
-      this.tabControl1.Controls.Add(this.tabPage1);
-      this.tabControl1.Controls.Add(this.tabPage3);
+      this.tabControl1.Controls.Add(this.tabPageSelection);
+      this.tabControl1.Controls.Add(this.tabPageAdvanced);
       this.tabControl1.Location = new System.Drawing.Point(10, 19);
       this.tabControl1.Name = "tabControl1";
       this.tabControl1.SelectedIndex = 0;
       this.tabControl1.Size = new System.Drawing.Size(311, 306);
       this.tabControl1.TabIndex = 5;
       // 
-      // tabPage1
+      // tabPageSelection
       // 
-      this.tabPage1.Controls.Add(this.groupBoxObjects);
-      this.tabPage1.Location = new System.Drawing.Point(4, 22);
-      this.tabPage1.Name = "tabPage1";
-      this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-      this.tabPage1.Size = new System.Drawing.Size(303, 280);
-      this.tabPage1.TabIndex = 0;
-      this.tabPage1.Text = "Selekcja";
-      this.tabPage1.UseVisualStyleBackColor = true;
+      this.tabPageSelection.Controls.Add(this.groupBoxObjects);
+      this.tabPageSelection.Location = new System.Drawing.Point(4, 22);
+      this.tabPageSelection.Name = "tabPageSelection";
+      this.tabPageSelection.Padding = new System.Windows.Forms.Padding(3);
+      this.tabPageSelection.Size = new System.Drawing.Size(303, 280);
+      this.tabPageSelection.TabIndex = 0;
+      this.tabPageSelection.Text = "Selekcja";
+      this.tabPageSelection.UseVisualStyleBackColor = true;
       // 
       // groupBoxObjects
       // 
@@ -206,19 +206,19 @@ namespace ScimitarPlugin.View
       this.radioButtonAuto.UseVisualStyleBackColor = true;
       this.radioButtonAuto.Visible = false;
       // 
-      // tabPage3
+      // tabPageAdvanced
       // 
-      this.tabPage3.Controls.Add(this.groupBoxTranslate);
-      this.tabPage3.Location = new System.Drawing.Point(4, 22);
-      this.tabPage3.Name = "tabPage3";
-      this.tabPage3.Size = new System.Drawing.Size(303, 280);
-      this.tabPage3.TabIndex = 2;
-      this.tabPage3.Text = "Zaawansowane";
-      this.tabPage3.UseVisualStyleBackColor = true;
+      this.tabPageAdvanced.Controls.Add(this.groupBoxTranslate);
+      this.tabPageAdvanced.Location = new System.Drawing.Point(4, 22);
+      this.tabPageAdvanced.Name = "tabPageAdvanced";
+      this.tabPageAdvanced.Size = new System.Drawing.Size(303, 280);
+      this.tabPageAdvanced.TabIndex = 2;
+      this.tabPageAdvanced.Text = "Zaawansowane";
+      this.tabPageAdvanced.UseVisualStyleBackColor = true;
       // 
       // groupBoxTranslate
       // 
-      this.groupBoxTranslate.Controls.Add(this.label1);
+      this.groupBoxTranslate.Controls.Add(this.labelDegrees);
       this.groupBoxTranslate.Controls.Add(this.radioButtonRotateAngle);
       this.groupBoxTranslate.Controls.Add(this.textBoxAlfa);
       this.groupBoxTranslate.Controls.Add(this.radioButtonAutoRotate);
@@ -230,14 +230,14 @@ namespace ScimitarPlugin.View
       this.groupBoxTranslate.TabStop = false;
       this.groupBoxTranslate.Text = "Obrót geometrii";
       // 
-      // label1
+      // labelDegrees
       // 
-      this.label1.AutoSize = true;
-      this.label1.Location = new System.Drawing.Point(221, 64);
-      this.label1.Name = "label1";
-      this.label1.Size = new System.Drawing.Size(13, 13);
-      this.label1.TabIndex = 8;
-      this.label1.Text = "o";
+      this.labelDegrees.AutoSize = true;
+      this.labelDegrees.Location = new System.Drawing.Point(221, 64);
+      this.labelDegrees.Name = "labelDegrees";
+      this.labelDegrees.Size = new System.Drawing.Size(13, 13);
+      this.labelDegrees.TabIndex = 8;
+      this.labelDegrees.Text = "o";
       // 
       // radioButtonRotateAngle
       // 
@@ -333,7 +333,7 @@ namespace ScimitarPlugin.View
       this.buttonSend.TabIndex = 5;
       this.buttonSend.Text = "Wyślij";
       this.buttonSend.UseVisualStyleBackColor = true;
-      this.buttonSend.Click += new System.EventHandler(this.button1_Click);
+      this.buttonSend.Click += new System.EventHandler(this.buttonSend_Click);
       // 
       // buttonStartServer
       // 
@@ -343,7 +343,7 @@ namespace ScimitarPlugin.View
       this.buttonStartServer.TabIndex = 6;
       this.buttonStartServer.Text = "Start server";
       this.buttonStartServer.UseVisualStyleBackColor = true;
-      this.buttonStartServer.Click += new System.EventHandler(this.buttonStartSerwer_Click);
+      this.buttonStartServer.Click += new System.EventHandler(this.buttonStartServer_Click);
       // 
       // PluginForm
       // 
@@ -362,10 +362,10 @@ namespace ScimitarPlugin.View
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PluginForm_FormClosing);
       this.groupBoxOptions.ResumeLayout(false);
       this.tabControl1.ResumeLayout(false);
-      this.tabPage1.ResumeLayout(false);
+      this.tabPageSelection.ResumeLayout(false);
       this.groupBoxObjects.ResumeLayout(false);
       this.groupBoxObjects.PerformLayout();
-      this.tabPage3.ResumeLayout(false);
+      this.tabPageAdvanced.ResumeLayout(false);
       this.groupBoxTranslate.ResumeLayout(false);
       this.groupBoxTranslate.PerformLayout();
       this.groupBoxPath.ResumeLayout(false);

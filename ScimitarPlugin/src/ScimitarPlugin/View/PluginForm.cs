@@ -27,8 +27,8 @@ namespace ScimitarPlugin.View
       this.buttonSave.Text = Controller.api.GetText("btn_Export");
       buttonSend.Text = Controller.api.GetText("btn_Send");
       buttonStartServer.Text = Controller.api.GetText("btn_StartServer");
-      this.tabPage1.Text = Controller.api.GetText("tab_Selection");
-      this.tabPage3.Text = Controller.api.GetText("tab_Advanced");
+      this.tabPageSelection.Text = Controller.api.GetText("tab_Selection");
+      this.tabPageAdvanced.Text = Controller.api.GetText("tab_Advanced");
       this.groupBoxOptions.Text = Controller.api.GetText("grp_Options");
       this.groupBoxPath.Text = Controller.api.GetText("grp_OutputPath");
       this.groupBoxObjects.Text = Controller.api.GetText("grp_Objects");
@@ -150,7 +150,7 @@ namespace ScimitarPlugin.View
       }
       return true;
     }
-    private void buttonConvert_Click(object sender, EventArgs e)
+    private void buttonSave_Click(object sender, EventArgs e)
     {
       // Must be set before GetSettings, which reads it to decide whether the output path is
       // validated.
@@ -191,19 +191,19 @@ namespace ScimitarPlugin.View
         e.Cancel = true; this.Hide();
       }
     }
-    private void button1_Click(object sender, EventArgs e)
+    private void buttonSend_Click(object sender, EventArgs e)
     {
       // Must be set before GetSettings so the save-path checks are skipped.
       controller.isSendCommand = true;
       if (GetSettings())
         controller.Start();
     }
-    private void buttonStartSerwer_Click(object sender, EventArgs e)
+    private void buttonStartServer_Click(object sender, EventArgs e)
     {
-      string folder = "ScimitarServer.exe";
+      string serverPath = "ScimitarServer.exe";
       // The server executable is expected in the same folder as the plug-in assembly.
-      folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), folder);
-      Process.Start(new ProcessStartInfo(folder));
+      serverPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), serverPath);
+      Process.Start(new ProcessStartInfo(serverPath));
 
 
 
