@@ -82,26 +82,22 @@ namespace AnalysisData
         }
         virtual public double Jmax()
         {
-            double I1 = c * f * f * f / 12.0;
-            return I1;
+            return c * f * f * f / 12.0;
         }
 
         virtual public double Jmin()
         {
-            double I1 = f * c * c * c / 12.0;
-            return I1;
+            return f * c * c * c / 12.0;
         }
 
         virtual public double Wmax()
         {
-            double W1 = c * f * f / 6.0;
-            return W1;
+            return c * f * f / 6.0;
         }
 
         virtual public double Wmin()
         {
-            double W1 = f * c * c / 6.0;
-            return W1;
+            return f * c * c / 6.0;
         }
 
         /// <summary>
@@ -110,14 +106,12 @@ namespace AnalysisData
         /// </summary>
         virtual public double Jy()
         {
-            double I1 = c * f * f * f / 3.0;
-            return I1;
+            return c * f * f * f / 3.0;
         }
 
         virtual public double Jz()
         {
-            double I1 = f * c * c * c / 3.0;
-            return I1;
+            return f * c * c * c / 3.0;
         }
 
         /// <summary>
@@ -125,14 +119,12 @@ namespace AnalysisData
         /// </summary>
         virtual public double Sy()
         {
-            double I1 = c * f * f * 0.5;
-            return I1;
+            return c * f * f * 0.5;
         }
 
         virtual public double Sz()
         {
-            double I1 = f * c * c * 0.5;
-            return I1;
+            return f * c * c * 0.5;
         }
 
         /// <summary>
@@ -166,32 +158,27 @@ namespace AnalysisData
 
         public override double Pole()
         {
-            double P1 = f * c;
-            return P1;
+            return f * c;
         }
 
         public override double Jmax()
         {
-            double I1 = c * f * f * f / 12.0;
-            return I1;
+            return c * f * f * f / 12.0;
         }
 
         public override double Jmin()
         {
-            double I1 = f * c * c * c / 12.0;
-            return I1;
+            return f * c * c * c / 12.0;
         }
 
         public override double Wmax()
         {
-            double W1 = c * f * f / 6.0;
-            return W1;
+            return c * f * f / 6.0;
         }
 
         public override double Wmin()
         {
-            double W1 = f * c * c / 6.0;
-            return W1;
+            return f * c * c / 6.0;
         }
 
         /// <summary>
@@ -237,8 +224,7 @@ namespace AnalysisData
                 Bd = 0.313;
             else
                 Bd = 0.333;
-            double Js=Bd * (s*s*s * l);
-            return Js;
+            return Bd * (s*s*s * l);
         }
     }
 
@@ -259,32 +245,27 @@ namespace AnalysisData
         /// </summary>
         public override double Pole()
         {
-            double P1 = pi * r * r;
-            return P1;
+            return Math.PI * r * r;
         }
 
         public override double Jmax()
         {
-            double I1 = d * d * d * d * pi / 64.0;
-            return I1;
+            return d * d * d * d * Math.PI / 64.0;
         }
 
         public override double Jmin()
         {
-            double I1 = Jmax();
-            return I1;
+            return Jmax();
         }
 
         public override double Wmax()
         {
-            double W1 = d * d * d * pi / 32.0;
-            return W1;
+            return d * d * d * Math.PI / 32.0;
         }
 
         public override double Wmin()
         {
-            double W1 = Wmax();
-            return W1;
+            return Wmax();
         }
 
         /// <summary>
@@ -297,14 +278,11 @@ namespace AnalysisData
 
         public double Js()
         {
-            double Js = -1;
-            return Js;
+            return -1;
         }
 
         public double D { get { return d; } set { d = value; } }
         public double R { get { return r; } set { r = value; } }
-
-        static double pi = 3.1415926535897932384626433832795;
     }
 
     /// <summary>
@@ -328,8 +306,7 @@ namespace AnalysisData
         /// </summary>
         public override double Pole()
         {
-            double P1 = hf * bf + (h - hf) * b;
-            return P1;
+            return hf * bf + (h - hf) * b;
         }
 
         /// <summary>
@@ -337,8 +314,7 @@ namespace AnalysisData
         /// </summary>
         public override double Jmax()
         {
-            double I1 = b*h* h * h / 12.0;
-            return I1;
+            return b*h* h * h / 12.0;
 
         }
         public double Hf { get { return hf; } set { hf = value; } }
@@ -346,20 +322,17 @@ namespace AnalysisData
 
         double Sx()
         {
-            double Sx=b*h*A1()+hf*bf*A2();
-            return Sx;
+            return b*h*A1()+hf*bf*A2();
         }
 
         double A1()
         {
-            double A=(h-bf)/2;
-            return A;
+            return (h-bf)/2;
         }
 
         double A2()
         {
-            double A=h-bf/2;
-            return A;
+            return h-bf/2;
         }
 
         /// <summary>
@@ -367,8 +340,7 @@ namespace AnalysisData
         /// </summary>
         double Yo()
         {
-            double Yo=Sx()/Pole();
-            return Yo;
+            return Sx()/Pole();
         }
 
     }
