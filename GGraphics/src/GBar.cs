@@ -116,16 +116,14 @@ namespace GGraphics
         /// </summary>
         public double CalcZ(double K)
         {
-            double yy = 0;
-            yy = ax * K + bx;
+            double yy = ax * K + bx;
             Debug.WriteLine("Funkcja CalcZ");
             Debug.WriteLine("y=" + K.ToString());
             return yy;
         }
         public double CalcZ2(double K)
         {
-            double yy = 0;
-            yy = ay * K + by;
+            double yy = ay * K + by;
             Debug.WriteLine("Funkcja CalcZ2");
             Debug.WriteLine("x=" + K.ToString());
             return yy;
@@ -149,8 +147,7 @@ namespace GGraphics
 
         public double CalcY(double K)
         {
-            double yy = 0;
-            yy = az * K + bz;
+            double yy = az * K + bz;
             Debug.WriteLine("Funkcja CalcY");
             Debug.WriteLine("x=" + K.ToString());
             return yy;

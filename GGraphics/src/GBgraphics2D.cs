@@ -407,8 +407,7 @@ namespace GGraphics
             trGroup.Children.Add(tr);
             for (int i = 0; i < _iGr; i++)
             {
-                UIElement _UIElement = myCanvas[i];
-                _UIElement.RenderTransform = trGroup;
+                myCanvas[i].RenderTransform = trGroup;
             }
         }
         //Applies a scaling transformation to this GBgraphics2D object.
@@ -422,8 +421,7 @@ namespace GGraphics
             trGroup.Children.Add(tr);
             for (int i = 0; i < _iGr; i++)
             {
-                UIElement _UIElement = myCanvas[i];
-                _UIElement.RenderTransform = trGroup;
+                myCanvas[i].RenderTransform = trGroup;
             }
         }
         /// <summary>

@@ -36,8 +36,7 @@ namespace GGraphics
             Overlay.SetPosition3D(RectLine, p1);
             Overlay.SetSecondPosition3D(RectLine, p2);
 
-            side bok = side.XYLine;
-            Overlay.SetSide(RectLine, bok);
+            Overlay.SetSide(RectLine, side.XYLine);
 
             return RectLine;
         }

@@ -70,7 +70,7 @@ namespace GGraphics
                 // The tolerance is 10 units, not a tiny epsilon, so a line whose end X values
                 // differ by 9.9 still counts as vertical.
                 double eps = 10;
-                return (Math.Abs(p1.X - p2.X) < eps) ? true : false;
+                return Math.Abs(p1.X - p2.X) < eps;
             }
         }
 

@@ -35,13 +35,11 @@ namespace GGraphics
             double d4343 = p43.X * p43.X + p43.Y * p43.Y + p43.Z * p43.Z;
             double d2121 = p21.X * p21.X + p21.Y * p21.Y + p21.Z * p21.Z;
 
-            double numer;
-
             // Zero for parallel lines or for p1==p2. Double division then yields NaN or Infinity
             // rather than throwing.
             double denom = d2121 * d4343 - d4321 * d4321;
 
-            numer = d1343 * d4321 - d1321 * d4343;
+            double numer = d1343 * d4321 - d1321 * d4343;
             double mua = numer / denom;
             double mub = (d1343 + d4321 * (mua)) / d4343;
 

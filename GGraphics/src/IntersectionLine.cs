@@ -177,7 +177,6 @@ namespace GGraphics
 					if (Bar2.stalaX && Bar2.stalaY)
 					{
 						nodeOnBar2.Y = Bar2.BarStartNode.Y;
-						nodeOnBar2.Y = Bar2.BarStartNode.Y;
 						nodeOnBar2.X = Bar2.BarStartNode.X;
 					}
 					break;

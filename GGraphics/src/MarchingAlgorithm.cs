@@ -1,4 +1,3 @@
-using GGraphics;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,7 +85,6 @@ namespace GGraphics
         /// </summary>
         public void MarchingSquares(List<GeoLine> list, MapPath md, ArrayList rozstawy)
         {
-            double ave = (md.sily[0] + md.sily[1] + md.sily[2] + md.sily[3]) / 4;
             double minV = Math.Min(Math.Min(Math.Abs(md.sily[0]), Math.Abs(md.sily[1])), Math.Min(Math.Abs(md.sily[2]), Math.Abs(md.sily[3])));
 
             int color = 0;
@@ -115,14 +113,6 @@ namespace GGraphics
         /// </summary>
         public void MarchingSquares(List<GeoLine> list, MapPath md, double maksOpisywanaSila)
         {
-            double V1, V2, V3, V4, ave;
-            V1 = md.sily[0];
-            V2 = md.sily[1];
-            V3 = md.sily[2];
-            V4 = md.sily[3];
-            ave = (V1 + V2 + V3 + V4) / 4;
-            double maksV = Math.Max(Math.Max(V1, V2), Math.Max(V3, V4));
-            double minV = Math.Min(Math.Min(V1, V2), Math.Min(V3, V4));
             double lin = 0;
             int nr = 7;
             int col = 0;
@@ -158,14 +148,6 @@ namespace GGraphics
         /// </summary>
         public void MarchingSquares(List<GeoLine> list, MapPath md, double maksOpisywanaSila, int ileCol)
         {
-            double V1, V2, V3, V4, ave;
-            V1 = md.sily[0];
-            V2 = md.sily[1];
-            V3 = md.sily[2];
-            V4 = md.sily[3];
-            ave = (V1 + V2 + V3 + V4) / 4;
-            double maksV = Math.Max(Math.Max(V1, V2), Math.Max(V3, V4));
-            double minV = Math.Min(Math.Min(V1, V2), Math.Min(V3, V4));
             double lin = 0;
             int nr = ileCol;
             int col = 0;
