@@ -87,9 +87,8 @@ namespace ScimitarPlugin.Model
             this.maxY = edges[0].v1.y;
             this.minZ = edges[0].v1.z;
             this.maxZ = edges[0].v1.z;
-            foreach (Edge e in edges)
+            foreach (Edge edge in edges)
             {
-                Edge edge = e;
                 if (edge.v1.x < this.minX)
                 {
                     this.minX = edge.v1.x;
@@ -155,9 +154,8 @@ namespace ScimitarPlugin.Model
             // midZ ends as the lowest Z strictly between minZ and maxZ. It stays at maxZ when
             // every vertex lies on one of the two extreme planes.
             this.midZ = this.maxZ;
-            foreach (Edge e in edges)
+            foreach (Edge edge in edges)
             {
-                Edge edge = e;
                 // Only edges lying wholly in the top plane (z equals maxZ within prec) count
                 // toward the mid-zone X/Y range.
                 if (Math.Abs(edge.v1.z - this.maxZ) < prec && Math.Abs(edge.v2.z - this.maxZ) < prec)
@@ -325,8 +323,7 @@ namespace ScimitarPlugin.Model
         /// </summary>
         public double Angle(Edge edge)
         {
-            double dx = edge.v2.x - edge.v1.x;
-            return Math.Atan2(edge.v2.y - edge.v1.y, dx);
+            return Math.Atan2(edge.v2.y - edge.v1.y, edge.v2.x - edge.v1.x);
         }
 
         public Edge[] oldCreateGeometry(Edge[] edges, CRectangle element, List<CRectangle> openings)
@@ -347,9 +344,8 @@ namespace ScimitarPlugin.Model
             }
 
             Edge[] contourEdges = CreateContour(edges, ind).ToArray();
-            foreach (Edge e in contourEdges)
+            foreach (Edge edge in contourEdges)
             {
-                Edge edge = e;
                 GeoLine geoLine = new GeoLine(new Point3D(edge.v1.x, edge.v1.y, 0), new Point3D(edge.v2.x, edge.v2.y, 0));
                 element.Contour.Add(geoLine);
             }
@@ -361,7 +357,7 @@ namespace ScimitarPlugin.Model
                 List<Edge> openingEdges = CreateContour(restEdges, 0);
                 CRectangle opening = EdgesToRectangle(openingEdges.ToArray());
                 openings.Add(opening);
-                restEdges = restEdges.Except<Edge>(openingEdges).ToArray<Edge>();
+                restEdges = restEdges.Except(openingEdges).ToArray();
             }
 
             return contourEdges;
@@ -390,9 +386,8 @@ namespace ScimitarPlugin.Model
             }
 
             Edge[] contourEdges = CreateContour(edges, ind).ToArray();
-            foreach (Edge e in contourEdges)
+            foreach (Edge edge in contourEdges)
             {
-                Edge edge = e;
                 GeoLine geoLine = new GeoLine(new Point3D(edge.v1.x, edge.v1.y, 0), new Point3D(edge.v2.x, edge.v2.y, 0));
                 element.Contour.Add(geoLine);
             }
@@ -406,7 +401,7 @@ namespace ScimitarPlugin.Model
                 List<Edge> openingEdges = CreateContour(restEdges, 0);
                 CRectangle opening = EdgesToRectangle(openingEdges.ToArray());
                 openings.Add(opening);
-                restEdges = restEdges.Except<Edge>(openingEdges).ToArray<Edge>();
+                restEdges = restEdges.Except(openingEdges).ToArray();
             }
         }
 
@@ -662,9 +657,8 @@ namespace ScimitarPlugin.Model
             double maxX = edges[0].v1.x;
             double minY = edges[0].v1.y;
             double maxY = edges[0].v1.y;
-            foreach(Edge e in edges)
+            foreach (Edge edge in edges)
             {
-                Edge edge = e;
                 if (edge.v1.x < minX) { minX = edge.v1.x; }
                 if (edge.v1.y < minY) { minY = edge.v1.y; }
                 if (edge.v2.x < minX) { minX = edge.v2.x; }
