@@ -105,9 +105,9 @@ namespace CADConstruction
         /// </summary>
         public static Point GetCentroid(System.Collections.Generic.List<Point> poly)
         {
-            double accumulatedArea = 0.0f;
-            double centerX = 0.0f;
-            double centerY = 0.0f;
+            double accumulatedArea = 0.0;
+            double centerX = 0.0;
+            double centerY = 0.0;
 
             for (int i = 0, j = poly.Count - 1; i < poly.Count; j = i++)
             {
@@ -119,7 +119,7 @@ namespace CADConstruction
 
             // The accumulated sum is twice the signed area, so multiplying by 3 gives the 6A
             // divisor of the centroid formula.
-            accumulatedArea *= 3f;
+            accumulatedArea *= 3;
             return new Point(centerX / accumulatedArea, centerY / accumulatedArea);
         }
         private static double sign(Point p1, Point p2, Point p3)
@@ -132,9 +132,9 @@ namespace CADConstruction
         /// </summary>
         public static bool PointInTriangle(Point pt, Point v1, Point v2, Point v3)
         {
-            bool b1 = sign(pt, v1, v2) < 0.0f;
-            bool b2 = sign(pt, v2, v3) < 0.0f;
-            bool b3 = sign(pt, v3, v1) < 0.0f;
+            bool b1 = sign(pt, v1, v2) < 0.0;
+            bool b2 = sign(pt, v2, v3) < 0.0;
+            bool b3 = sign(pt, v3, v1) < 0.0;
 
             return ((b1 == b2) && (b2 == b3));
         }
@@ -152,8 +152,7 @@ namespace CADConstruction
             double y1 = 0.0; // Next vertex Y
             double a = 0.0;  // Partial signed area
 
-            Point sp;
-            sp = new Point();
+            Point sp = new Point();
             // For all vertices in a loop
             int i = 0;
             for (i = 0; i < vertices.Count - 1; i++)
@@ -192,8 +191,7 @@ namespace CADConstruction
         /// </summary>
         public System.Windows.Media.Media3D.Point3D Compute3DCentroid(System.Collections.Generic.List<System.Windows.Media.Media3D.Point3D> vertices)
         {
-            System.Windows.Media.Media3D.Point3D sp;
-            sp = new System.Windows.Media.Media3D.Point3D();
+            System.Windows.Media.Media3D.Point3D sp = new System.Windows.Media.Media3D.Point3D();
 
             int i = 0;
             for (i = 0; i < vertices.Count; i++)
@@ -210,8 +208,7 @@ namespace CADConstruction
         /// </summary>
         public System.Windows.Media.Media3D.Point3D oCompute3DCentroid(ref System.Collections.Generic.List<System.Windows.Media.Media3D.Point3D> vertices)
         {
-            System.Windows.Media.Media3D.Point3D sp;
-            sp = new System.Windows.Media.Media3D.Point3D();
+            System.Windows.Media.Media3D.Point3D sp = new System.Windows.Media.Media3D.Point3D();
 
             double signedArea = 0.0;
             double x0 = 0.0; // Current vertex X

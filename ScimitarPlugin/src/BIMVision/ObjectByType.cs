@@ -1,4 +1,3 @@
-using BIMVision;
 using System.Xml.Serialization;
 
 namespace BIMVision {

@@ -1,5 +1,4 @@
 using static BIMVision.ApiWrapper;
-using ScimitarPlugin;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Newtonsoft.Json;
